@@ -156,8 +156,8 @@ public class STC_UIManager : MonoBehaviour {
 
     public void EnableSound()
     {
-        // A missing key reads as 0 here, so the first toggle with nothing saved switches sound on.
-        if (PlayerPrefs.GetInt("PlayerVolume") == 0)
+        // A missing key reads as 1, as in Start, so the first toggle with nothing saved mutes.
+        if (PlayerPrefs.GetInt("PlayerVolume", 1) == 0)
         {
             PlayerPrefs.SetInt("PlayerVolume", 1);
             AudioListener.volume = 1;
