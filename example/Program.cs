@@ -6,25 +6,21 @@ using UnityEngine.SceneManagement;
 
 public static class Program {
 
-    /// <summary>
-    /// Builds the game scene (build index 1) as the engine would, with blank sprites as art.
-    /// </summary>
+    // Builds the game scene (build index 1) as the engine would, with blank sprites as art.
     public static STC_UIManager BuildScene()
     {
         SceneManager.LoadScene(1);
-        GameObject scene = new GameObject("Game");
+        GameObject scene = new GameObject();
         scene.AddComponent<STC_Properties>();
         scene.AddComponent<STC_GameplayManager>();
         STC_UIManager ui = scene.AddComponent<STC_UIManager>();
-        // Each field gets a part named after it, as the scene's saved references would give.
+        // Each field gets a part named after it, as the scene's references would give.
         foreach (FieldInfo field in typeof(STC_UIManager).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
-            object part = field.FieldType == typeof(Text[]) ? new[] { new Text(), new Text() }
-                : field.FieldType == typeof(GameObject) ? new GameObject(field.Name)
-                : Activator.CreateInstance(field.FieldType);
+            object part = field.FieldType == typeof(Text[]) ? new[] { new Text(), new Text() } : Activator.CreateInstance(field.FieldType);
             if (part is Component component)
             {
-                component.gameObject = new GameObject(field.Name);
+                component.gameObject = new GameObject();
             }
             if (part is Sprite sprite)
             {
@@ -55,10 +51,10 @@ public static class Program {
             MonoBehaviour.PlayFrame();
             Console.WriteLine($"{button}: panels {ui.gameplay.activeSelf}/{ui.gameover.activeSelf}/{ui.options.activeSelf}"
                 + $" coins {ui.coins[0].text}/{ui.coins[1].text} +{ui.newCoins.text} speed {ui.speed.text} energy {ui.energy.value}"
-                + $" nos {ui.nos.value} overspeed {ui.overspeed.gameObject.activeSelf} | {ui.soundSprite.sprite.name} {AudioListener.volume}"
-                + $" | {ui.fullScreenSprite.sprite.name} {Screen.fullScreen} | quality {QualitySettings.GetQualityLevel()} {ui.lowQuality.sprite.name}"
-                + $"/{ui.medQuality.sprite.name}/{ui.highQuality.sprite.name} | time {Time.timeScale} paused {AudioListener.pause}"
-                + $" | scene {SceneManager.GetActiveScene().buildIndex}");
+                + $" nos {ui.nos.value} overspeed {ui.overspeed.gameObject.activeSelf}, {ui.soundSprite.sprite.name} {AudioListener.volume}"
+                + $", {ui.fullScreenSprite.sprite.name} {Screen.fullScreen}, quality {QualitySettings.GetQualityLevel()} {ui.lowQuality.sprite.name}"
+                + $"/{ui.medQuality.sprite.name}/{ui.highQuality.sprite.name}, time {Time.timeScale} paused {AudioListener.pause}"
+                + $", scene {SceneManager.GetActiveScene().buildIndex}");
         }
         Press("TakeCoins(5)", () => player.TakeCoins(5));
         Press("Options(true)", () => ui.Options(true));

@@ -12,6 +12,6 @@ public class STC_GameplayManager : MonoBehaviour {
 
     private void Start()
     {
-        player = new GameObject("Player").AddComponent<STC_Player>();
+        player = new GameObject().AddComponent<STC_Player>();
     }
 }

@@ -6,7 +6,6 @@ public class STC_Player : MonoBehaviour {
     public static event System.Action<int, STC_Player> OnCoinsTaken;
 
     public int coins;
-    // Set by the driving side of the game; the HUD shows them.
     public float speed, totalEnergy, nos;
     public bool overspeeding;
 

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, which cannot run here: only the members that src/ and
-// the example call. PlayFrame plays one frame of the engine's loop.
+// A plain stand-in for the Unity engine, which cannot run here: only the members that are called.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -24,11 +23,6 @@ namespace UnityEngine {
 
         public bool activeSelf = true;
 
-        public GameObject(string name)
-        {
-            this.name = name;
-        }
-
         public void SetActive(bool value)
         {
             activeSelf = value;
@@ -36,7 +30,7 @@ namespace UnityEngine {
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T { gameObject = this, name = name };
+            T component = new T { gameObject = this };
             if (component is MonoBehaviour script)
             {
                 MonoBehaviour.live.Add(script);
@@ -54,10 +48,10 @@ namespace UnityEngine {
 
         internal void Send(string message)
         {
-            GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+            GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
         }
 
-        // Start of each script not yet started, LateUpdate of each live script, then the frame's end.
+        // One frame: Start of new scripts, LateUpdate of all, then the frame's end.
         public static void PlayFrame()
         {
             for (int i = 0; i < live.Count; i++)
@@ -174,7 +168,6 @@ namespace UnityEngine.SceneManagement {
             return active;
         }
 
-        // Ends the current scene: OnDisable of each live script, and none stays live.
         public static void LoadScene(int sceneBuildIndex)
         {
             foreach (MonoBehaviour script in MonoBehaviour.live)
