@@ -14,7 +14,7 @@ public static class Program {
         scene.AddComponent<STC_Properties>();
         scene.AddComponent<STC_GameplayManager>();
         STC_UIManager ui = scene.AddComponent<STC_UIManager>();
-        // Each field gets a part named after it, as the scene's references would give.
+        // Wires each field as the scene would; sprites are named after their field.
         foreach (FieldInfo field in typeof(STC_UIManager).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
             object part = field.FieldType == typeof(Text[]) ? new[] { new Text(), new Text() } : Activator.CreateInstance(field.FieldType);
